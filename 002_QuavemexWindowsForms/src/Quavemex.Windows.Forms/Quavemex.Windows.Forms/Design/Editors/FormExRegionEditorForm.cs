@@ -30,6 +30,8 @@ namespace Quavemex.Windows.Forms.Design.Editors
 		private System.Windows.Forms.Label FromImage_ToolPanel_ColorLabel;
 
 		private Region region = null;
+		private int zoom = 1;
+		private const int CanvasMargin = 8;
 
 		public FormExRegionEditorForm()
 		{
@@ -49,6 +51,15 @@ namespace Quavemex.Windows.Forms.Design.Editors
 				}
 			}
 			base.Dispose( disposing );
+		}
+
+		/// <summary>
+		/// The form's scaling resizes the scroll bars after the tab page's Resize: size them once more.
+		/// </summary>
+		protected override void OnLoad(System.EventArgs e)
+		{
+			base.OnLoad(e);
+			this.RegionEditor_FromImage_Resize(this, e);
 		}
 
 		#region Windows Form Designer generated code
@@ -102,7 +113,6 @@ namespace Quavemex.Windows.Forms.Design.Editors
 			// 
 			this.RegionEditor_FromImage.Controls.Add(this.FromImage_ScrollV);
 			this.RegionEditor_FromImage.Controls.Add(this.FromImage_ScrollH_DockPanel);
-			this.RegionEditor_FromImage.Controls.Add(this.FromImage_Canvas);
 			this.RegionEditor_FromImage.Controls.Add(this.FromImage_ScrollArea);
 			this.RegionEditor_FromImage.Controls.Add(this.FromImage_ToolPanel);
 			this.RegionEditor_FromImage.Controls.Add(this.FromImage_Toolbar);
@@ -117,15 +127,18 @@ namespace Quavemex.Windows.Forms.Design.Editors
 			// 
 			this.FromImage_Canvas.BackColor = System.Drawing.Color.Transparent;
 			this.FromImage_Canvas.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.FromImage_Canvas.Location = new System.Drawing.Point(48, 40);
+			this.FromImage_Canvas.Location = new System.Drawing.Point(8, 8);
 			this.FromImage_Canvas.Name = "FromImage_Canvas";
 			this.FromImage_Canvas.Size = new System.Drawing.Size(536, 376);
+			this.FromImage_Canvas.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
 			this.FromImage_Canvas.TabIndex = 5;
 			this.FromImage_Canvas.TabStop = false;
+			this.FromImage_Canvas.Click += new System.EventHandler(this.FromImage_Canvas_Click);
 			// 
 			// FromImage_ScrollArea
 			// 
 			this.FromImage_ScrollArea.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.FromImage_ScrollArea.Controls.Add(this.FromImage_Canvas);
 			this.FromImage_ScrollArea.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.FromImage_ScrollArea.Location = new System.Drawing.Point(40, 32);
 			this.FromImage_ScrollArea.Name = "FromImage_ScrollArea";
@@ -153,6 +166,8 @@ namespace Quavemex.Windows.Forms.Design.Editors
 			this.FromImage_ToolPanel_ColorPictureBox.TabIndex = 0;
 			this.FromImage_ToolPanel_ColorPictureBox.TabStop = false;
 			this.ToolTip.SetToolTip(this.FromImage_ToolPanel_ColorPictureBox, "Color Used to Create Region From Image");
+			this.FromImage_ToolPanel_ColorPictureBox.Click += new System.EventHandler(this.FromImage_ToolPanel_ColorPictureBox_Click);
+			this.FromImage_ToolPanel_ColorPictureBox.BackColorChanged += new System.EventHandler(this.FromImage_ToolPanel_ColorPictureBox_BackColorChanged);
 			// 
 			// FromImage_Toolbar
 			// 
@@ -221,6 +236,7 @@ namespace Quavemex.Windows.Forms.Design.Editors
 			this.FromImage_ScrollV.Name = "FromImage_ScrollV";
 			this.FromImage_ScrollV.Size = new System.Drawing.Size(15, 391);
 			this.FromImage_ScrollV.TabIndex = 7;
+			this.FromImage_ScrollV.ValueChanged += new System.EventHandler(this.FromImage_Scroll_ValueChanged);
 			// 
 			// FromImage_ScrollH_DockPanel
 			// 
@@ -238,6 +254,7 @@ namespace Quavemex.Windows.Forms.Design.Editors
 			this.FromImage_ScrollH.Name = "FromImage_ScrollH";
 			this.FromImage_ScrollH.Size = new System.Drawing.Size(577, 15);
 			this.FromImage_ScrollH.TabIndex = 1;
+			this.FromImage_ScrollH.ValueChanged += new System.EventHandler(this.FromImage_Scroll_ValueChanged);
 			// 
 			// FromImage_ScrollH_DockPanal_Spacer
 			// 
@@ -302,6 +319,62 @@ namespace Quavemex.Windows.Forms.Design.Editors
 			}
 		}
 
+		/// <summary>
+		/// Shows the image file on the canvas, at its own size, and makes its region.
+		/// </summary>
+		internal void LoadImage(string fileName)
+		{
+			this.FromImage_Canvas.Image = new Bitmap(fileName);
+			this.zoom = 1;
+			this.SizeCanvas();
+			this.MakeRegion();
+		}
+
+		/// <summary>
+		/// The region of the image's pixels that are not the colour in the tool panel: FormEx.ToHRGN's rule.
+		/// </summary>
+		private void MakeRegion()
+		{
+			Bitmap image = (Bitmap)this.FromImage_Canvas.Image;
+			if (image == null)
+			{
+				return;
+			}
+
+			Region imageRegion = new Region();
+			imageRegion.MakeEmpty();
+			foreach (Rectangle run in FormEx.OpaqueRuns(this.FromImage_ToolPanel_ColorPictureBox.BackColor, image))
+			{
+				imageRegion.Union(run);
+			}
+			this.region = imageRegion;
+		}
+
+		private void SizeCanvas()
+		{
+			Image image = this.FromImage_Canvas.Image;
+			this.FromImage_Canvas.ClientSize = new Size(image.Width * this.zoom, image.Height * this.zoom);
+			this.SizeScrollBars();
+		}
+
+		/// <summary>
+		/// Lets the scroll bars reach every part of the canvas that the scroll area does not show.
+		/// </summary>
+		private void SizeScrollBars()
+		{
+			Size view = this.FromImage_ScrollArea.ClientSize - new Size(this.FromImage_ScrollV.Width, this.FromImage_ScrollH.Height);
+			this.SizeScrollBar(this.FromImage_ScrollH, this.FromImage_Canvas.Width + 2 * CanvasMargin, view.Width);
+			this.SizeScrollBar(this.FromImage_ScrollV, this.FromImage_Canvas.Height + 2 * CanvasMargin, view.Height);
+		}
+
+		private void SizeScrollBar(ScrollBar bar, int content, int view)
+		{
+			bar.Enabled = content > view;
+			bar.LargeChange = Math.Max(view, 1);
+			bar.Maximum = Math.Max(content - 1, 0);
+			bar.Value = Math.Min(bar.Value, Math.Max(content - view, 0));
+		}
+
 		#endregion
 
 		#region EventHandlers
@@ -324,6 +397,44 @@ namespace Quavemex.Windows.Forms.Design.Editors
 
 		private void FromImage_Canvas_Click(object sender, System.EventArgs e)
 		{
+			Bitmap image = (Bitmap)this.FromImage_Canvas.Image;
+
+			if (this.FromImage_Toolbar_btnPointer.Pushed)
+			{
+				if (this.OpenImageFileDialog.ShowDialog(this) == DialogResult.OK)
+				{
+					this.LoadImage(this.OpenImageFileDialog.FileName);
+				}
+			}
+			else if (image != null && this.FromImage_Toolbar_btnEyeDropper.Pushed)
+			{
+				Point p = ((MouseEventArgs)e).Location;
+				this.FromImage_ToolPanel_ColorPictureBox.BackColor = image.GetPixel(p.X / this.zoom, p.Y / this.zoom);
+			}
+			else if (image != null && this.FromImage_Toolbar_btnZoom.Pushed)
+			{
+				this.zoom = (this.zoom == 1) ? 2 : 1;
+				this.SizeCanvas();
+			}
+		}
+
+		private void FromImage_ToolPanel_ColorPictureBox_Click(object sender, System.EventArgs e)
+		{
+			this.ColorDialog.Color = this.FromImage_ToolPanel_ColorPictureBox.BackColor;
+			if (this.ColorDialog.ShowDialog(this) == DialogResult.OK)
+			{
+				this.FromImage_ToolPanel_ColorPictureBox.BackColor = this.ColorDialog.Color;
+			}
+		}
+
+		private void FromImage_ToolPanel_ColorPictureBox_BackColorChanged(object sender, System.EventArgs e)
+		{
+			this.MakeRegion();
+		}
+
+		private void FromImage_Scroll_ValueChanged(object sender, System.EventArgs e)
+		{
+			this.FromImage_Canvas.Location = new Point(CanvasMargin - this.FromImage_ScrollH.Value, CanvasMargin - this.FromImage_ScrollV.Value);
 		}
 
 		#endregion
@@ -331,6 +442,7 @@ namespace Quavemex.Windows.Forms.Design.Editors
 		private void RegionEditor_FromImage_Resize(object sender, System.EventArgs e)
 		{
 			this.FromImage_ScrollH.Width = this.FromImage_ScrollH_DockPanel.Width - this.FromImage_ScrollH_DockPanal_Spacer.Width;
+			this.SizeScrollBars();
 		}
 	}
 }
