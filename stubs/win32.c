@@ -6,6 +6,7 @@
  * A region is a list of rectangles; a window is the X window that Mono gives as a control's Handle.
  */
 #include <stdlib.h>
+#include <string.h>
 #include <X11/Xlib.h>
 #include <X11/Xutil.h>
 #include <X11/extensions/shape.h>
@@ -119,12 +120,13 @@ int CreateRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect)
 int CombineRgn(int hrgnDest, int hrgnSrc1, int hrgnSrc2, int fnCombineMode)
 {
 	object *dest = get(hrgnDest, REGION), *src1 = get(hrgnSrc1, REGION), *src2 = get(hrgnSrc2, REGION);
-	rect *rects = NULL;
-	int count = 0, i, ok = 1;
-	if (!dest || !src1 || !src2 || fnCombineMode != RGN_OR)
+	rect *rects;
+	int count, i, ok = 1;
+	if (!dest || !src1 || !src2 || fnCombineMode != RGN_OR || !(rects = malloc((src1->count + 1) * sizeof(rect))))
 		return 0;
-	for (i = 0; ok && i < src1->count; i++)
-		ok = add_rect(&rects, &count, src1->rects[i]);
+	/* src1's list went through add_rect already: copy it, then add src2's */
+	count = src1->count;
+	memcpy(rects, src1->rects, count * sizeof(rect));
 	for (i = 0; ok && i < src2->count; i++)
 		ok = add_rect(&rects, &count, src2->rects[i]);
 	if (!ok)
