@@ -13,6 +13,7 @@ namespace RegionEditorHost
 		private System.Windows.Forms.PropertyGrid PropertyGrid;
 
 		#region Matching Script
+		[STAThread]
 		public static void Main()
 		{
 			FormEx frm = new FormEx();

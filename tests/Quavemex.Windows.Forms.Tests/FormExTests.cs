@@ -27,6 +27,12 @@ namespace Quavemex.Windows.Forms.Tests
 			Assert.Same(c, FormEx.Forms["c"]);
 			Assert.Same(c, FormEx.Forms[FormEx.Forms.IndexOf("c")]);
 			Assert.False(FormEx.Forms.Contains(b));
+
+			((IDisposable)c).Dispose();
+			a.Show();
+			a.Close();
+
+			Assert.Empty(FormEx.Forms);
 		}
 
 		[Fact]

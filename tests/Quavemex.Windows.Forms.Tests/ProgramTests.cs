@@ -69,6 +69,13 @@ namespace Quavemex.Windows.Forms.Tests
 			Assert.True(opened.Visible);
 			Assert.Equal(FormStartPosition.CenterScreen, opened.StartPosition);
 			Assert.Equal(Title + "\r\nFormEx #: 0\r\n", Listed(frm));
+
+			Click(frm, Shortcut.F2);
+			opened.Close();
+			Click(frm, Shortcut.F2);
+
+			FormEx last = FormEx.Forms[FormEx.Forms.Count - 1];
+			Assert.Same(last, FormEx.Forms[(string)last.Tag]);
 		}
 
 		[Fact]

@@ -70,7 +70,8 @@ namespace Quavemex.Windows.Forms.Tests
 
 			public DialogResult ShowDialog(Form dialog)
 			{
-				((FormExRegionEditorForm)dialog).LoadImage(this.ImageFile);
+				if (this.ImageFile != null)
+					((FormExRegionEditorForm)dialog).LoadImage(this.ImageFile);
 				return DialogResult.OK;
 			}
 		}
@@ -89,6 +90,9 @@ namespace Quavemex.Windows.Forms.Tests
 			Region region = (Region)editor.EditValue(host, host, frm.Region);
 
 			AssertRegionIsNotColour(region, image, Color.Black);
+
+			host.ImageFile = null;
+			Assert.Same(region, editor.EditValue(host, host, region));
 		}
 
 		[Fact]

@@ -18,8 +18,10 @@ namespace Test_Quavemex.Windows.Forms
 		private System.Windows.Forms.MenuItem mnuFile_CloseCollected;
 		private System.Windows.Forms.MenuItem mnuFile_NewCollectedShaped;
 		private System.Windows.Forms.MenuItem mnuFile_Sep02;
+		private int collectedNumber = 0;
 
 		#region Matching Script
+		[STAThread]
 		public static void Main()
 		{
 			Quavemex.Windows.Forms.FormEx frm = new frmMain("MainForm");
@@ -189,7 +191,7 @@ namespace Test_Quavemex.Windows.Forms
 		}
 		private void mnuFile_NewCollected_Click(object sender, System.EventArgs e)
 		{
-			string key = "FormEx #: " + (FormEx.Forms.Count-1);
+			string key = "FormEx #: " + this.collectedNumber++;
 			FormEx frm = new FormEx(key);
 			FormEx.Forms[key].Tag = key;
 			frm.StartPosition = FormStartPosition.CenterScreen;
@@ -257,7 +259,7 @@ namespace Test_Quavemex.Windows.Forms
 
 		private void mnuFile_NewCollectedShaped_Click(object sender, System.EventArgs e)
 		{
-			string key = "FormEx #: " + (FormEx.Forms.Count-1);
+			string key = "FormEx #: " + this.collectedNumber++;
 			Assembly a = System.Reflection.Assembly.GetAssembly(typeof(frmMain));
 			Bitmap bmp = new Bitmap(a.GetManifestResourceStream("Test_Quavemex.Windows.Forms.eyeball.bmp"));
 			Color transparencyKey = Color.Black;

@@ -47,6 +47,16 @@ namespace Quavemex.Windows.Forms
 			GC.SuppressFinalize(this);
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && _forms.Contains(this))
+			{
+				_forms.Remove(this);
+			}
+
+			base.Dispose(disposing);
+		}
+
 		/// <summary>
 		/// Shapes this form to every pixel of bmp that is not transparencyKey; returns the region's handle.
 		/// </summary>

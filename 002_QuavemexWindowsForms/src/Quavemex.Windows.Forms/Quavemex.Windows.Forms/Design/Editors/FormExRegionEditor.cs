@@ -20,7 +20,7 @@ namespace Quavemex.Windows.Forms.Design.Editors
 				Region region = formRegionEditor.GetRegion();
 				formRegionEditor.Dispose();
 				
-				return region;
+				return (region != null) ? region : value;
 			}
 			return null;
 		}
