@@ -12,7 +12,7 @@ namespace RegionEditorHost
 	{
 		private System.Windows.Forms.PropertyGrid PropertyGrid;
 
-		#region Matching Script
+		#region Main
 		[STAThread]
 		public static void Main()
 		{

@@ -20,7 +20,7 @@ namespace Test_Quavemex.Windows.Forms
 		private System.Windows.Forms.MenuItem mnuFile_Sep02;
 		private int collectedNumber = 0;
 
-		#region Matching Script
+		#region Main
 		[STAThread]
 		public static void Main()
 		{

@@ -5,7 +5,7 @@ using Xunit;
 namespace Quavemex.Windows.Forms.Tests
 {
 	/// <summary>
-	/// The program's jobs, driven as the user drives them: frmMain made as Main makes it, its File menu clicked.
+	/// The program driven as the user drives it: frmMain made as Main makes it, its File menu clicked.
 	/// </summary>
 	public class ProgramTests : FormsTest
 	{
